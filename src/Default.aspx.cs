@@ -28,12 +28,10 @@ namespace XmlParsingDom2
         HtmlGenericControl div = new HtmlGenericControl("div");
         
         HtmlGenericControl toDiv = new HtmlGenericControl("div");
-        // A message without a "to" or "from" attribute makes Attribute return null, so reading
-        // Value throws and the page fails.
-        toDiv.InnerText = el.Attribute("to").Value;
+        toDiv.InnerText = (string)el.Attribute("to");
 
         HtmlGenericControl fromDiv = new HtmlGenericControl("div");
-        fromDiv.InnerText = el.Attribute("from").Value;
+        fromDiv.InnerText = (string)el.Attribute("from");
 
         HtmlGenericControl messageDiv = new HtmlGenericControl("div");
         // Value joins the text of all descendant nodes, not only direct text.
